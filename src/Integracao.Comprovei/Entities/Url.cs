@@ -1,0 +1,7 @@
+namespace IntegracaoComprovei
+{
+    public class Url
+    {
+        public string cdatasection { get; set; }
+    }
+}

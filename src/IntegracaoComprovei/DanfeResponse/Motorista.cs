@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+namespace IntegracaoComprovei.DanfeResponse
+{
+    [XmlRoot(ElementName = "Motorista")]
+    public class Motorista
+    {
+        [XmlElement(ElementName = "Codigo")]
+        public Codigo Codigo { get; set; }
+        [XmlElement(ElementName = "Nome")]
+        public Nome Nome { get; set; }
+        [XmlAttribute(AttributeName = "type", Namespace = "http://www.w3.org/2001/XMLSchema-instance")]
+        public string Type { get; set; }
+    }
+}
