@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+namespace IntegracaoComprovei.DanfeResponse
+{
+    [XmlRoot(ElementName = "Documento")]
+    public class Documento
+    {
+        [XmlAttribute(AttributeName = "type", Namespace = "http://www.w3.org/2001/XMLSchema-instance")]
+        public string Type { get; set; }
+        [XmlText]
+        public string Text { get; set; }
+    }
+}
