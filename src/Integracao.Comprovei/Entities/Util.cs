@@ -237,7 +237,6 @@ namespace IntegracaoComprovei
             }
 
             xml = "<?xml version='1.0' encoding='UTF-8'?>" + xml.Replace("&#13;", "");
-            xml = xml.Replace("&", "&amp;");
 
             StringReader xmlStream = new StringReader(xml);
             XmlSerializer serializer = new XmlSerializer(tipo);
