@@ -19,8 +19,6 @@ namespace IntegracaoComprovei
 
             try
             {
-                IntegracaoComprovei.Header header = new Header();
-
                 string UrlWebservice = GetParametroValue("UrlComprovei").Trim();
 
                 string Usuario = GetParametroValue("UsuarioComprovei");
@@ -62,9 +60,7 @@ namespace IntegracaoComprovei
                 Stream ReceiveStream = res.GetResponseStream();
                 StreamReader sr = new StreamReader(ReceiveStream);
 
-                string prettyXml = sr.ReadToEnd();
-
-                string xml = prettyXml;
+                string xml = sr.ReadToEnd();
 
                 XDocument xdoc = XDocument.Parse(xml, LoadOptions.PreserveWhitespace);
                 xdoc.Descendants().Attributes().Where(a => a.IsNamespaceDeclaration).Remove();
@@ -81,10 +77,7 @@ namespace IntegracaoComprovei
 
 
 
-                IntegracaoComprovei.GetDanfeHistoryResponse downloadDocumentsHistoryResponse = envelopeResponse.Body.getDanfeHistoryResponse;
-
-              
-                return downloadDocumentsHistoryResponse;
+                return envelopeResponse.Body.getDanfeHistoryResponse;
             }
             catch (Exception ex)
             {
