@@ -233,7 +233,7 @@ namespace IntegracaoComprovei
             {
                 reader.MoveToContent();
 
-                XElement c = XElement.Load(reader);
+                XElement.Load(reader);
             }
 
             xml = "<?xml version='1.0' encoding='UTF-8'?>" + xml.Replace("&#13;", "");
